@@ -1,5 +1,4 @@
 using DevExpress.Xpf.Core;
-using DevExpress.Xpf.Docking;
 using DevExpress.Xpf.Editors;
 using ELVITO.Entities;
 using System;
@@ -168,6 +167,7 @@ namespace ELVITO.Contents.WorkOrder
 
         private void btSearchWorkOrder_MouseLeftButtonUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
+            btSearch_MouseLeftButtonUp(sender, e);
         }
 
         private void btSearch_MouseLeftButtonUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
@@ -464,11 +464,11 @@ namespace ELVITO.Contents.WorkOrder
         }
 
         /// <summary>
-        /// This runs on PreviewMouseDown, before the grid changes its selection, so SelectedItem is
-        /// still the row selected before this click. Any exception is swallowed, and the labels
-        /// then keep whatever they last showed.
+        /// This runs on PreviewMouseUp, after the grid has moved its selection, so SelectedItem is
+        /// the row clicked. Any exception is swallowed, and the labels then keep whatever they
+        /// last showed.
         /// </summary>
-        private void _tv_PreviewMouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        private void _tv_PreviewMouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
             XMESWORKORDER _grd = _grid.SelectedItem as XMESWORKORDER;
             try
@@ -476,9 +476,9 @@ namespace ELVITO.Contents.WorkOrder
                 if (_grd != null)
                 {
                     FMyTMs _ms = new FMyTMs();
-                    XPCMONITORING _tmd = _ms.GetMonitoringInfo();
-                    // When there is no monitoring record, none of the labels are updated, even for
-                    // a completed order.
+                    // With no monitored order an empty record stands in, so a completed or
+                    // not-started order still shows its figures.
+                    XPCMONITORING _tmd = _ms.GetMonitoringInfo() ?? new XPCMONITORING();
                     if (_tmd != null)
                     {
                         // Live figures are shown only when the selected order is the one the
