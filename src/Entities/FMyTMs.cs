@@ -84,9 +84,7 @@ namespace ELVITO.Entities
                         EQU.EQU_OutDT = tmd.tmdDate(dr.out_dt);
                         EQU.EQU_Maker = dr.maker;
                         EQU.EQU_MakeDT = tmd.tmdDate(dr.make_dt);
-                        // The check department value is passed through the same date conversion as
-                        // the date fields.
-                        EQU.EQU_ChkDept = tmd.tmdDate(dr.chk_dept);
+                        EQU.EQU_ChkDept = dr.chk_dept;
                         EQU.EQU_ChkEmp = dr.chk_emp;
                         EQU.EQU_FacCd = dr.fac_cd;
                         EQU.EQU_WcCd = dr.wc_cd;
@@ -671,7 +669,7 @@ namespace ELVITO.Entities
             DataTable dt = DBMySQL.CallProcedureCount("sp_ProdCount", _pr);
             if (dt != null)
             {
-                return DBMsSQL.mDT2List<XMESRESTCOUNT>(dt)[0].CNT;
+                return DBMySQL.mDT2List<XMESRESTCOUNT>(dt)[0].CNT;
             }
             return 0;
         }
