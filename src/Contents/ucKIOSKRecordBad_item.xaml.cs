@@ -1,5 +1,6 @@
 using ELVITO.Controller;
 using DevExpress.Xpf.Core;
+using DevExpress.Xpf.Editors;
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -42,9 +43,9 @@ namespace ELVITO.Contents
         }
 
         /// <summary>
-        /// Fills the combo with the names from common code group "cBadCode". It clears first so a
-        /// repeated call adds no duplicates, and it selects the first entry whenever a list comes
-        /// back.
+        /// Fills the combo with the codes of common code group "cBadCode", the name shown and the
+        /// code as Tag. It clears first so a repeated call adds no duplicates, and it selects the
+        /// first entry whenever a list comes back.
         /// </summary>
         private void GetBadCode()
         {
@@ -57,7 +58,7 @@ namespace ELVITO.Contents
             {
                 foreach (var item in lstBadCode)
                 {
-                    this.cbBadItem.Items.Add(item.COM_CodeName);
+                    this.cbBadItem.Items.Add(new ComboBoxEditItem() { Content = item.COM_CodeName, Tag = item.COM_Code });
                 }
                 this.cbBadItem.SelectedIndex = 0;
             }
