@@ -22,7 +22,7 @@ namespace ELVITO.Contents.WorkOrder
         public wWorkOrderLabel()
         {
             string strPrinter = ConfigurationManager.AppSettings["LabelPrinter"];
-            _queue = new LocalPrintServer().GetPrintQueues().FirstOrDefault(q => q.Name == strPrinter);
+            _queue = new LocalPrintServer().GetPrintQueues(new[] { EnumeratedPrintQueueTypes.Local, EnumeratedPrintQueueTypes.Connections }).FirstOrDefault(q => q.Name == strPrinter);
             if (_queue == null)
             {
                 throw new ArgumentException("LabelPrinter: " + strPrinter);
