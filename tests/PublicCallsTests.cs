@@ -18,13 +18,14 @@ namespace Kiosk.Tests
         [Fact]
         public void ChartsTotalTheFinishedResultsByMonthDayAndWeek()
         {
-            // A month of a year of its own, after the current month, so no other test's results share it.
+            // A month of a year of its own, after the current month, so no other test's results share it;
+            // the same month of the next year stays out of its total.
             DateTime month = new DateTime(2091, DateTime.Now.Month % 12 + 1, 1);
             DateTime day = DateTime.Today.AddDays(-3);
             Db.Sql(Db.Mes, "DELETE FROM product_result WHERE pw_no LIKE 'T8%'");
             Db.Sql(Db.Mes, "INSERT INTO product_result (pw_no, wrk_dt, start_dt, wo_qty, prd_qty, ok_qty, bad_qty) VALUES "
                 + "('T8R1', @p0, @p0, 100, 90, 85, 5), ('T8R2', @p1, @p1, 50, 40, 38, 2), ('T8R3', NULL, @p1, 70, 60, 60, 0), "
-                + "('T8R4', @p2, @p2, 10, 9, 8, 1), ('T8R5', @p2, @p2, 20, 18, 16, 2)", month, month.AddDays(1), day);
+                + "('T8R4', @p2, @p2, 10, 9, 8, 1), ('T8R5', @p2, @p2, 20, 18, 16, 2), ('T8R6', @p3, @p3, 1, 1, 1, 0)", month, month.AddDays(1), day, month.AddYears(1));
 
             Func<XMESCHART_MONTH, string> totals = c => c.sdate + "/" + c.sday + ":" + c.tCnt + ":" + c.pCnt + ":" + c.oCnt + ":" + c.bCnt;
             string strMonth = month.ToString("yyyy-MM");

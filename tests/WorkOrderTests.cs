@@ -33,11 +33,12 @@ namespace Kiosk.Tests
         }
 
         [Fact]
-        public void StartAddsANumberedResultAndCancelRemovesIt()
+        public void StartAddsOneNumberedResultAndCancelRemovesIt()
         {
             Db.Order("T4W1", "2001-04-01", "T4A", "D", "100", 10);
 
             Assert.True(_ms.SetWorkStart("T4W1"));
+            Assert.False(_ms.SetWorkStart("T4W1"));
             Assert.Equal("200", _ms.GetAlreadyWork("T4W1"));
             XMESWORKORDER wo = _ms.GetWorkOrder("2001-04-01", "2001-04-01", "T4A", "0").Single();
             Assert.StartsWith(DateTime.Now.ToString("yyyyMMdd"), wo.sPwNo);

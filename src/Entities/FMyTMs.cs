@@ -577,8 +577,8 @@ namespace ELVITO.Entities
         /// </summary>
         public bool SetWorkStart(string strWono)
         {
-            // The comparison is made against the string form of the mDML return value.
-            if (DBMySQL.mDML("SELECT COUNT(*) as Exist FROM product_result WHERE wo_no = '" + Esc(strWono) + "';", false, "").ToString() == "-1")
+            // Work starts only when the order has no result row yet; a failed count returns false.
+            if (DBMySQL.mGetDT("SELECT COUNT(*) as Exist FROM product_result WHERE wo_no = '" + Esc(strWono) + "';")?.Rows[0]["Exist"].ToString() == "0")
             {
                 // The result row is created only when exactly one order changed to status 200.
                 if ((int)DBMySQL.mDML("UPDATE product_order SET stat_bc='200' WHERE wo_no='" + Esc(strWono) + "';", false, "") == 1)
@@ -679,11 +679,11 @@ namespace ELVITO.Entities
         /// </summary>
         public List<XMESCHART_MONTH> GetMonthData(string strYear)
         {
-            // Grouping is by month number only, so the same month in different years merges before
-            // the year filter is applied.
+            // Grouping is by year-month, so the same month of different years stays apart for the
+            // year filter.
             DataTable dt = DBMySQL.mGetDT(string.Format(@"SELECT * FROM (SELECT DATE_FORMAT(start_dt, '%Y-%m') as sdate,DATE_FORMAT(start_dt, '%m') as sday,SUM(wo_qty) AS tCnt,
                                             SUM(prd_qty) AS pCnt,SUM(ok_qty) AS oCnt,SUM(bad_qty) AS bCnt FROM product_result WHERE  not wrk_dt IS NULL 
-                                            GROUP BY sday)a WHERE a.sdate LIKE CONCAT('%', '" + Esc(strYear) + "','%');"));
+                                            GROUP BY sdate,sday)a WHERE a.sdate LIKE CONCAT('%', '" + Esc(strYear) + "','%');"));
             if (dt != null)
             {
                 return DBMySQL.mDT2List<XMESCHART_MONTH>(dt);
