@@ -58,7 +58,8 @@ namespace ELVITO.Contents.WorkOrder
 
         /// <summary>
         /// Shows saved stoppages for the work order, newest on top, with times cut to the minute.
-        /// On an exception, rows added so far remain and no message appears.
+        /// On an exception, rows added so far remain, the error is shown and saving is turned off,
+        /// so a save cannot replace the stored stoppages with part of them.
         /// </summary>
         private void GetOperInfo()
         {
@@ -82,16 +83,17 @@ namespace ELVITO.Contents.WorkOrder
 
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                DXMessageBox.Show("[GetOperInfo ERROR] " + ex.Message, "알림", MessageBoxButton.OK, MessageBoxImage.Hand);
+                btnSaveItem.IsEnabled = false;
             }            
 
         }
 
         /// <summary>
-        /// Replace-all save. Stored stoppages for the work order are deleted before the rows are
-        /// checked, then each row not marked deleted is checked and written in list order.
+        /// Replace-all save. Each row not marked deleted is checked first; only when all pass are the
+        /// stored stoppages for the work order deleted and the rows written in list order.
         /// </summary>
         private void btnSaveItem_Click(object sender, EventArgs e)
         {
@@ -99,8 +101,7 @@ namespace ELVITO.Contents.WorkOrder
             {
                 if (ucStopItem.Count > 0)
                 {                    
-                    _fms.DelStop(workOrder.wo_no);//기존값 삭제후
-
+                    List<XPCUNOPER> lstUnop = new List<XPCUNOPER>();
                     foreach (var item in ucStopItem)
                     {
                         if (!item.bDeleted)
@@ -115,7 +116,7 @@ namespace ELVITO.Contents.WorkOrder
                             unop.UOP_EndDt = item.deEndTime.DateTime.ToString("yyyy-MM-dd HH:mm");
                             // Whole minutes, truncated. For example, 09:50 to 11:05 gives 75.
                             // Equal times give 0, which is accepted. An end one minute before the
-                            // start gives -1, which stops the save at that row.
+                            // start gives -1, which stops the save before anything is deleted.
                             TimeSpan minCount = item.deEndTime.DateTime - item.deStartTime.DateTime;
                             unop.UOP_StopMin = (int)minCount.TotalMinutes;
                             if (unop.UOP_StopMin < 0)
@@ -132,9 +133,14 @@ namespace ELVITO.Contents.WorkOrder
                             unop.UOP_StopDt = DateTime.Now.ToString("yyyy-MM-dd");
                             // The registrant is the logged-in user, not the operator on the row.
                             unop.UOP_RegID = UserInfo.ID;
-                            _fms.SetStop(unop);
+                            lstUnop.Add(unop);
 
                         }
+                    }
+                    _fms.DelStop(workOrder.wo_no);//기존값 삭제후
+                    foreach (var unop in lstUnop)
+                    {
+                        _fms.SetStop(unop);
                     }
                     DXMessageBox.Show("저장하였습니다.", "알림", MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 }
