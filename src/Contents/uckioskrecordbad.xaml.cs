@@ -49,9 +49,12 @@ namespace ELVITO.Contents
         /// <summary>
         /// Loads the saved defect entries for the work order, one row each. Rows are inserted at
         /// the top, so the newest is shown first; for three entries the panel reads 3, 2, 1.
+        /// Without a work order there is nothing to load.
         /// </summary>
         private void GetBadInfo()
         {
+            if (workOrder == null)
+                return;
             Entities.XPCBAD XBocketLot = new Entities.XPCBAD();
             XBocketLot.XBD_WoNo = lbWoNo.Content.ToString();
             XBocketLot.XBD_FacCd = workOrder.fac_cd;
@@ -133,8 +136,9 @@ namespace ELVITO.Contents
             finally
             {
                 // This also runs after the return in the catch block and in the empty case, so the
-                // panel is always rebuilt from what is stored.
+                // panel and its row list are always rebuilt from what is stored.
                 this._sp.Children.Clear();
+                ucBadItem.Clear();
                 GetBadInfo();
             }
         }
