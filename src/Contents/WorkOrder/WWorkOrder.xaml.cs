@@ -35,7 +35,7 @@ namespace ELVITO.Contents.WorkOrder
 
             // The combos must be filled before any search, since every search reads the Tag of
             // their selected items. If a lookup returns null, that combo stays empty, and later
-            // searches throw on the null SelectedItem.
+            // searches filter on an empty code and find nothing.
             GetInitDbinfo();
             SetTimer();
         }
@@ -172,9 +172,9 @@ namespace ELVITO.Contents.WorkOrder
 
         private void btSearch_MouseLeftButtonUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            // Dates are sent as yyyy-MM-dd strings. A null SelectedItem on either combo throws
-            // here, and nothing catches it.
-            SearchWorkOrder(deStart.DateTime.ToString("yyyy-MM-dd"), deEnd.DateTime.ToString("yyyy-MM-dd"), ((cbLine.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem)).Tag.ToString(), ((cbJuya.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem)).Tag.ToString());
+            // Dates are sent as yyyy-MM-dd strings. A null SelectedItem on either combo sends a
+            // null filter, which matches no order.
+            SearchWorkOrder(deStart.DateTime.ToString("yyyy-MM-dd"), deEnd.DateTime.ToString("yyyy-MM-dd"), ((cbLine.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem))?.Tag.ToString(), ((cbJuya.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem))?.Tag.ToString());
         }
 
         private void SearchWorkOrder(string strStartDate, string strEndDate, string strLine, string strJuya)
@@ -253,7 +253,7 @@ namespace ELVITO.Contents.WorkOrder
             }
             finally
             {
-                SearchWorkOrder(deStart.DateTime.ToString("yyyy-MM-dd"), deEnd.DateTime.ToString("yyyy-MM-dd"), ((cbLine.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem)).Tag.ToString(), ((cbJuya.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem)).Tag.ToString());
+                SearchWorkOrder(deStart.DateTime.ToString("yyyy-MM-dd"), deEnd.DateTime.ToString("yyyy-MM-dd"), ((cbLine.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem))?.Tag.ToString(), ((cbJuya.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem))?.Tag.ToString());
             }
         }
 
@@ -288,7 +288,7 @@ namespace ELVITO.Contents.WorkOrder
             }
             finally
             {
-                SearchWorkOrder(deStart.DateTime.ToString("yyyy-MM-dd"), deEnd.DateTime.ToString("yyyy-MM-dd"), ((cbLine.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem)).Tag.ToString(), ((cbJuya.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem)).Tag.ToString());
+                SearchWorkOrder(deStart.DateTime.ToString("yyyy-MM-dd"), deEnd.DateTime.ToString("yyyy-MM-dd"), ((cbLine.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem))?.Tag.ToString(), ((cbJuya.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem))?.Tag.ToString());
             }
         }
 
@@ -301,7 +301,7 @@ namespace ELVITO.Contents.WorkOrder
                 if (_grd != null)
                 {
                     // The defect dialog opens only for orders in production. Any exception in this
-                    // handler is silently ignored.
+                    // handler is shown.
                     if (_grd.stat_bc == "200") //생산중이면
                     {
                         DXWindow wd = new DXWindow();
@@ -327,8 +327,9 @@ namespace ELVITO.Contents.WorkOrder
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
+                DXMessageBox.Show("[불량 등록 ERROR] " + ex.Message, "알림", MessageBoxButton.OK, MessageBoxImage.Exclamation);
             }
         }
 
@@ -341,7 +342,7 @@ namespace ELVITO.Contents.WorkOrder
                 if (_grd != null)
                 {
                     // The downtime dialog also requires status "200", and its exceptions are
-                    // swallowed in the same way.
+                    // shown in the same way.
                     if (_grd.stat_bc == "200") //생산중
                     {
                         DXWindow wd = new DXWindow();
@@ -367,8 +368,9 @@ namespace ELVITO.Contents.WorkOrder
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
+                DXMessageBox.Show("[비가동 등록 ERROR] " + ex.Message, "알림", MessageBoxButton.OK, MessageBoxImage.Exclamation);
             }
         }
 
@@ -417,7 +419,7 @@ namespace ELVITO.Contents.WorkOrder
                         else if (sResult == "300")
                         {
                             DXMessageBox.Show("이미 종료된 항목입니다. 다시 조회합니다.", "알림", MessageBoxButton.OK, MessageBoxImage.Exclamation);
-                            SearchWorkOrder(deStart.DateTime.ToString("yyyy-MM-dd"), deEnd.DateTime.ToString("yyyy-MM-dd"), ((cbLine.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem)).Tag.ToString(), ((cbJuya.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem)).Tag.ToString());
+                            SearchWorkOrder(deStart.DateTime.ToString("yyyy-MM-dd"), deEnd.DateTime.ToString("yyyy-MM-dd"), ((cbLine.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem))?.Tag.ToString(), ((cbJuya.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem))?.Tag.ToString());
                         }
 
                     }
@@ -441,7 +443,7 @@ namespace ELVITO.Contents.WorkOrder
 
         private void Src_Unloaded(object sender, RoutedEventArgs e)
         {
-            SearchWorkOrder(deStart.DateTime.ToString("yyyy-MM-dd"), deEnd.DateTime.ToString("yyyy-MM-dd"), ((cbLine.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem)).Tag.ToString(), ((cbJuya.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem)).Tag.ToString());
+            SearchWorkOrder(deStart.DateTime.ToString("yyyy-MM-dd"), deEnd.DateTime.ToString("yyyy-MM-dd"), ((cbLine.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem))?.Tag.ToString(), ((cbJuya.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem))?.Tag.ToString());
         }
 
         private void _grid_CustomColumnDisplayText(object sender, DevExpress.Xpf.Grid.CustomColumnDisplayTextEventArgs e)
@@ -465,8 +467,8 @@ namespace ELVITO.Contents.WorkOrder
 
         /// <summary>
         /// This runs on PreviewMouseUp, after the grid has moved its selection, so SelectedItem is
-        /// the row clicked. Any exception is swallowed, and the labels then keep whatever they
-        /// last showed.
+        /// the row clicked. Any exception is shown, and the labels then keep whatever they last
+        /// showed.
         /// </summary>
         private void _tv_PreviewMouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
@@ -549,7 +551,10 @@ namespace ELVITO.Contents.WorkOrder
                     }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                DXMessageBox.Show("[작업지시 정보 ERROR] " + ex.Message, "알림", MessageBoxButton.OK, MessageBoxImage.Exclamation);
+            }
         }
 
         private void frmWorkOrder_Closed(object sender, EventArgs e)
