@@ -55,11 +55,11 @@ namespace ELVITO.Contents
         {
             if (workOrder == null)
                 return;
-            Entities.XPCBAD XBocketLot = new Entities.XPCBAD();
-            XBocketLot.XBD_WoNo = lbWoNo.Content.ToString();
-            XBocketLot.XBD_FacCd = workOrder.fac_cd;
-            XBocketLot.XBD_WcCd = workOrder.wc_cd;
-            List<Entities.XPCBAD> lstBadInfo = _fms.GetBadInfo(XBocketLot);
+            Entities.XPCBAD XBad = new Entities.XPCBAD();
+            XBad.XBD_WoNo = lbWoNo.Content.ToString();
+            XBad.XBD_FacCd = workOrder.fac_cd;
+            XBad.XBD_WcCd = workOrder.wc_cd;
+            List<Entities.XPCBAD> lstBadInfo = _fms.GetBadInfo(XBad);
             if (lstBadInfo != null)
             {
                 foreach (var item in lstBadInfo)

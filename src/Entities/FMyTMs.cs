@@ -223,21 +223,21 @@ namespace ELVITO.Entities
                 if (dt != null)
                 {
                     List<XMESCODE> DT = DBMySQL.mDT2List<XMESCODE>(dt);
-                    XPCCODE NW = new XPCCODE();
+                    XPCCODE COM = new XPCCODE();
                     // All local common codes across every category are cleared before the copy.
-                    XProc.SetProc(eSP.XPCCODE_DEL, NW);
+                    XProc.SetProc(eSP.XPCCODE_DEL, COM);
 
                     foreach (var dr in DT)
                     {
                         // Index 0 on every insert, as with the lines.
-                        NW.COM_Idx = 0;
-                        NW.COM_Category = dr.sCategory;
-                        NW.COM_CategoryName = dr.sCategoryName;
-                        NW.COM_Code = dr.cCode;
-                        NW.COM_CodeName = dr.sName;
-                        NW.COM_iSeq = dr.iSeq;
+                        COM.COM_Idx = 0;
+                        COM.COM_Category = dr.sCategory;
+                        COM.COM_CategoryName = dr.sCategoryName;
+                        COM.COM_Code = dr.cCode;
+                        COM.COM_CodeName = dr.sName;
+                        COM.COM_iSeq = dr.iSeq;
 
-                        XProc.SetProc(eSP.XPCCODE_SET, NW);
+                        XProc.SetProc(eSP.XPCCODE_SET, COM);
                     }
                     return true;
                 }
