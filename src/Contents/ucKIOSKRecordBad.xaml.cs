@@ -25,7 +25,7 @@ namespace ELVITO.Contents
         public ucKIOSKRecordBad()
         {
             InitializeComponent();
-            deDate.Text = DateTime.Now.ToString("yyyy-MM-dd").ToString();
+            deDate.Text = DateTime.Now.ToString("yyyy-MM-dd");
 
             //--기존 정보 표시
             GetBadInfo();
@@ -38,7 +38,7 @@ namespace ELVITO.Contents
         public ucKIOSKRecordBad(Entities.XMESWORKORDER _workOrder)
         {
             InitializeComponent();
-            deDate.Text = DateTime.Now.ToString("yyyy-MM-dd").ToString();
+            deDate.Text = DateTime.Now.ToString("yyyy-MM-dd");
             workOrder = _workOrder;
             lbWoNo.Content = _workOrder.wo_no;
 
@@ -117,7 +117,7 @@ namespace ELVITO.Contents
                         {
                             // The count label must hold an integer text, or Convert.ToInt32 throws
                             // and the save error message is shown.
-                            _fms.SetBad(lbWoNo.Content.ToString(), deDate.DateTime.ToString("yyyy-MM-dd"), (((ComboBoxEditItem)item.cbBadItem.SelectedItem).Tag).ToString(), (((ComboBoxEditItem)item.cbBadItem.SelectedItem).Content).ToString(), Convert.ToInt32(item.lbBadCount.Content.ToString()), workOrder.fac_cd, workOrder.wc_cd, workOrder.sPwNo);
+                            _fms.SetBad(lbWoNo.Content.ToString(), deDate.DateTime.ToString("yyyy-MM-dd"), ((ComboBoxEditItem)item.cbBadItem.SelectedItem).Tag.ToString(), ((ComboBoxEditItem)item.cbBadItem.SelectedItem).Content.ToString(), Convert.ToInt32(item.lbBadCount.Content.ToString()), workOrder.fac_cd, workOrder.wc_cd, workOrder.sPwNo);
 
                         }
                     }

@@ -365,7 +365,7 @@ namespace ELVITO.Entities
             else
             {
                 // Empty string when the query fails.
-                return strQuery = "";
+                return "";
             }
         }
 
@@ -396,7 +396,7 @@ namespace ELVITO.Entities
         public string GetBadNo()
         {
             // Defect numbers are issued per table and today's date in yyyy-MM-dd form.
-            string strQuery = "SELECT $iCode('quality_bad','" + System.DateTime.Now.ToString("yyyy-MM-dd") + "','',1) AS BADNO";
+            string strQuery = "SELECT $iCode('quality_bad','" + DateTime.Now.ToString("yyyy-MM-dd") + "','',1) AS BADNO";
 
             DataTable dt = DBMySQL.mGetDT(strQuery);
             if (dt != null)
@@ -518,7 +518,7 @@ namespace ELVITO.Entities
         {
             // Downtime numbers come from the same generator as defect numbers, keyed by the
             // downtime table.
-            string strQuery = "SELECT $iCode('product_result_stop','" + System.DateTime.Now.ToString("yyyy-MM-dd") + "','',1) AS StopNo";
+            string strQuery = "SELECT $iCode('product_result_stop','" + DateTime.Now.ToString("yyyy-MM-dd") + "','',1) AS StopNo";
 
             DataTable dt = DBMySQL.mGetDT(strQuery);
             if (dt != null)
@@ -581,7 +581,7 @@ namespace ELVITO.Entities
             if (DBMySQL.mGetDT("SELECT COUNT(*) as Exist FROM product_result WHERE wo_no = '" + Esc(strWono) + "';")?.Rows[0]["Exist"].ToString() == "0")
             {
                 // The result row is created only when exactly one order changed to status 200.
-                if ((int)DBMySQL.mDML("UPDATE product_order SET stat_bc='200' WHERE wo_no='" + Esc(strWono) + "';", false, "") == 1)
+                if (DBMySQL.mDML("UPDATE product_order SET stat_bc='200' WHERE wo_no='" + Esc(strWono) + "';", false, "") == 1)
                 {
                     StartOrder(DateTime.Now.ToString("yyyy-MM-dd"), strWono);
                 }
@@ -605,7 +605,7 @@ namespace ELVITO.Entities
         /// </summary>
         public bool SetWorkCancel(string strWono, string strPwno)
         {
-            if ((int)DBMySQL.mDML("UPDATE product_order SET stat_bc='100' WHERE wo_no='" + Esc(strWono) + "';", false, "") == 1)
+            if (DBMySQL.mDML("UPDATE product_order SET stat_bc='100' WHERE wo_no='" + Esc(strWono) + "';", false, "") == 1)
             {
                 CancelOrder(strPwno);
             }            
@@ -620,13 +620,13 @@ namespace ELVITO.Entities
             // Monitoring shows only in-production orders on line code 100.
             try
             {
-                string strQuery = string.Format(@"SELECT *,  (SELECT aa.sName FROM  basic_code aa WHERE 1=1 AND a.stat_bc=aa.cCode AND aa.sCategory='cOrderState' ) AS sName 
+                string strQuery = @"SELECT *,  (SELECT aa.sName FROM  basic_code aa WHERE 1=1 AND a.stat_bc=aa.cCode AND aa.sCategory='cOrderState' ) AS sName 
                                 ,(SELECT bb.wc_nm FROM  basic_workcenter  bb WHERE 1=1 AND a.wc_cd=bb.wc_cd ) AS sWorkCenter 
                                 ,(SELECT cc.sCode FROM  basic_item  cc WHERE 1=1 AND a.itm_id=cc.cCode ) AS sItmName
                                 ,(SELECT dd.pw_no FROM product_result dd WHERE 1=1 AND a.wo_no=dd.wo_no) AS sPwNo
                                 ,(SELECT ee.start_dt  FROM product_result ee WHERE 1=1 AND a.wo_no=ee.wo_no) AS sSDt
                                 ,NOW() as svdt
-                                FROM product_order a WHERE 1 = 1 AND stat_bc = '200' AND wc_cd = '100' ORDER BY wo_dt DESC");
+                                FROM product_order a WHERE 1 = 1 AND stat_bc = '200' AND wc_cd = '100' ORDER BY wo_dt DESC";
                 DataTable dt = DBMySQL.mGetDT(strQuery);
                 if (dt == null)
                 {
@@ -681,9 +681,9 @@ namespace ELVITO.Entities
         {
             // Grouping is by year-month, so the same month of different years stays apart for the
             // year filter.
-            DataTable dt = DBMySQL.mGetDT(string.Format(@"SELECT * FROM (SELECT DATE_FORMAT(start_dt, '%Y-%m') as sdate,DATE_FORMAT(start_dt, '%m') as sday,SUM(wo_qty) AS tCnt,
+            DataTable dt = DBMySQL.mGetDT(@"SELECT * FROM (SELECT DATE_FORMAT(start_dt, '%Y-%m') as sdate,DATE_FORMAT(start_dt, '%m') as sday,SUM(wo_qty) AS tCnt,
                                             SUM(prd_qty) AS pCnt,SUM(ok_qty) AS oCnt,SUM(bad_qty) AS bCnt FROM product_result WHERE  not wrk_dt IS NULL 
-                                            GROUP BY sdate,sday)a WHERE a.sdate LIKE CONCAT('%', '" + Esc(strYear) + "','%');"));
+                                            GROUP BY sdate,sday)a WHERE a.sdate LIKE CONCAT('%', '" + Esc(strYear) + "','%');");
             if (dt != null)
             {
                 return DBMySQL.mDT2List<XMESCHART_MONTH>(dt);
@@ -697,9 +697,9 @@ namespace ELVITO.Entities
         public List<XMESCHART_MONTH> GetDayData(string strYear)
         {
             // Groups by year-month and day, giving one row per calendar day.
-            DataTable dt = DBMySQL.mGetDT(string.Format(@"SELECT * FROM (SELECT DATE_FORMAT(start_dt, '%Y-%m') as sdate,DATE_FORMAT(start_dt, '%d') as sday, SUM(wo_qty) AS tCnt,
+            DataTable dt = DBMySQL.mGetDT(@"SELECT * FROM (SELECT DATE_FORMAT(start_dt, '%Y-%m') as sdate,DATE_FORMAT(start_dt, '%d') as sday, SUM(wo_qty) AS tCnt,
                                             SUM(prd_qty) AS pCnt,SUM(ok_qty) AS oCnt,SUM(bad_qty) AS bCnt FROM product_result WHERE  not wrk_dt IS NULL 
-                                            GROUP BY sdate,sday)a WHERE a.sdate LIKE CONCAT('%', '" + Esc(strYear) + "','%');"));
+                                            GROUP BY sdate,sday)a WHERE a.sdate LIKE CONCAT('%', '" + Esc(strYear) + "','%');");
             if (dt != null)
             {
                 return DBMySQL.mDT2List<XMESCHART_MONTH>(dt);
@@ -712,7 +712,7 @@ namespace ELVITO.Entities
         /// </summary>
         public List<XMESCHART_MONTH> GetWeekData()
         {
-            DataTable dt = DBMySQL.mGetDT(string.Format(@" SELECT DATE(start_dt) sdate,
+            DataTable dt = DBMySQL.mGetDT(@" SELECT DATE(start_dt) sdate,
 	   DATE_FORMAT(start_dt, '%m-%d') as sday,
   	SUM(wo_qty) AS tCnt,
 		SUM(prd_qty) AS pCnt, 
@@ -722,7 +722,7 @@ namespace ELVITO.Entities
 		FROM product_result
 		                                    WHERE    
 	DATE(start_dt) BETWEEN DATE(NOW()) - INTERVAL 1 WEEK AND DATE(NOW()) AND NOT prd_qty IS null
-		GROUP BY DATE(start_dt);"));
+		GROUP BY DATE(start_dt);");
             if (dt != null)
             {
                 return DBMySQL.mDT2List<XMESCHART_MONTH>(dt);

@@ -120,7 +120,7 @@ namespace ELVITO.Contents.WorkOrder
                 // The default range is the last month up to today, for example 2024-02-15 to
                 // 2024-03-15 when today is 2024-03-15.
                 deStart.Text = DateTime.Now.AddMonths(-1).ToString("yyyy-MM-dd");
-                deEnd.Text = DateTime.Now.ToString("yyyy-MM-dd").ToString();
+                deEnd.Text = DateTime.Now.ToString("yyyy-MM-dd");
             }
             catch (Exception ex)
             {
@@ -174,7 +174,7 @@ namespace ELVITO.Contents.WorkOrder
         {
             // Dates are sent as yyyy-MM-dd strings. A null SelectedItem on either combo sends a
             // null filter, which matches no order.
-            SearchWorkOrder(deStart.DateTime.ToString("yyyy-MM-dd"), deEnd.DateTime.ToString("yyyy-MM-dd"), ((cbLine.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem))?.Tag.ToString(), ((cbJuya.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem))?.Tag.ToString());
+            SearchWorkOrder(deStart.DateTime.ToString("yyyy-MM-dd"), deEnd.DateTime.ToString("yyyy-MM-dd"), (cbLine.SelectedItem as ComboBoxEditItem)?.Tag.ToString(), (cbJuya.SelectedItem as ComboBoxEditItem)?.Tag.ToString());
         }
 
         private void SearchWorkOrder(string strStartDate, string strEndDate, string strLine, string strJuya)
@@ -253,7 +253,7 @@ namespace ELVITO.Contents.WorkOrder
             }
             finally
             {
-                SearchWorkOrder(deStart.DateTime.ToString("yyyy-MM-dd"), deEnd.DateTime.ToString("yyyy-MM-dd"), ((cbLine.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem))?.Tag.ToString(), ((cbJuya.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem))?.Tag.ToString());
+                SearchWorkOrder(deStart.DateTime.ToString("yyyy-MM-dd"), deEnd.DateTime.ToString("yyyy-MM-dd"), (cbLine.SelectedItem as ComboBoxEditItem)?.Tag.ToString(), (cbJuya.SelectedItem as ComboBoxEditItem)?.Tag.ToString());
             }
         }
 
@@ -288,7 +288,7 @@ namespace ELVITO.Contents.WorkOrder
             }
             finally
             {
-                SearchWorkOrder(deStart.DateTime.ToString("yyyy-MM-dd"), deEnd.DateTime.ToString("yyyy-MM-dd"), ((cbLine.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem))?.Tag.ToString(), ((cbJuya.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem))?.Tag.ToString());
+                SearchWorkOrder(deStart.DateTime.ToString("yyyy-MM-dd"), deEnd.DateTime.ToString("yyyy-MM-dd"), (cbLine.SelectedItem as ComboBoxEditItem)?.Tag.ToString(), (cbJuya.SelectedItem as ComboBoxEditItem)?.Tag.ToString());
             }
         }
 
@@ -419,7 +419,7 @@ namespace ELVITO.Contents.WorkOrder
                         else if (sResult == "300")
                         {
                             DXMessageBox.Show("이미 종료된 항목입니다. 다시 조회합니다.", "알림", MessageBoxButton.OK, MessageBoxImage.Exclamation);
-                            SearchWorkOrder(deStart.DateTime.ToString("yyyy-MM-dd"), deEnd.DateTime.ToString("yyyy-MM-dd"), ((cbLine.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem))?.Tag.ToString(), ((cbJuya.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem))?.Tag.ToString());
+                            SearchWorkOrder(deStart.DateTime.ToString("yyyy-MM-dd"), deEnd.DateTime.ToString("yyyy-MM-dd"), (cbLine.SelectedItem as ComboBoxEditItem)?.Tag.ToString(), (cbJuya.SelectedItem as ComboBoxEditItem)?.Tag.ToString());
                         }
 
                     }
@@ -443,7 +443,7 @@ namespace ELVITO.Contents.WorkOrder
 
         private void Src_Unloaded(object sender, RoutedEventArgs e)
         {
-            SearchWorkOrder(deStart.DateTime.ToString("yyyy-MM-dd"), deEnd.DateTime.ToString("yyyy-MM-dd"), ((cbLine.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem))?.Tag.ToString(), ((cbJuya.SelectedItem as DevExpress.Xpf.Editors.ComboBoxEditItem))?.Tag.ToString());
+            SearchWorkOrder(deStart.DateTime.ToString("yyyy-MM-dd"), deEnd.DateTime.ToString("yyyy-MM-dd"), (cbLine.SelectedItem as ComboBoxEditItem)?.Tag.ToString(), (cbJuya.SelectedItem as ComboBoxEditItem)?.Tag.ToString());
         }
 
         private void _grid_CustomColumnDisplayText(object sender, DevExpress.Xpf.Grid.CustomColumnDisplayTextEventArgs e)
@@ -452,7 +452,7 @@ namespace ELVITO.Contents.WorkOrder
             // part when the value is shown as yyyy-MM-dd followed by a time.
             if (e.Column.FieldName == "wo_dt")
             {
-                string str = e.DisplayText.ToString();
+                string str = e.DisplayText;
                 if (str.Length > 10)
                 {
                     str = str.Substring(0, 10);
@@ -518,7 +518,6 @@ namespace ELVITO.Contents.WorkOrder
                         }
                         else if (_grd.stat_bc == "300")
                         {
-                            _ms = new FMyTMs();
                             List<XMESGETPRODUCTRESULT> _gp = _ms.GetProductResult(_grd.sPwNo);
                             if (_gp != null)
                             {

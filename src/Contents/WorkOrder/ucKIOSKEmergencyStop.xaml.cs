@@ -35,7 +35,7 @@ namespace ELVITO.Contents.WorkOrder
                 // shows.
                 ucMonitoring_Equipment ctrl = new ucMonitoring_Equipment(
                     clist[i],
-                    string.Format("Images/machine{0}.png", (i+1).ToString()),
+                    string.Format("Images/machine{0}.png", i + 1),
                     false);
                 ctrl.Margin = thk;
 

@@ -28,14 +28,14 @@ namespace ELVITO.Contents.WorkOrder
         public ucKIOSKRecordStop()
         {
             InitializeComponent();
-            deDate.Text = DateTime.Now.ToString("yyyy-MM-dd").ToString();
+            deDate.Text = DateTime.Now.ToString("yyyy-MM-dd");
         }
 
         public ucKIOSKRecordStop(XMESWORKORDER _workOrder)
         {
             InitializeComponent();
             workOrder = _workOrder;
-            deDate.Text = DateTime.Now.ToString("yyyy-MM-dd").ToString();
+            deDate.Text = DateTime.Now.ToString("yyyy-MM-dd");
             lbWoNo.Content = _workOrder.wo_no;
             GetOperInfo();
         }
